@@ -71,7 +71,7 @@ namespace GnuPGNotepad
                     // Read and write at once, so a full pipe blocks neither side
                     Task output = process.StandardOutput.BaseStream.CopyToAsync(this.Output);
                     Task<string> messages = process.StandardError.ReadToEndAsync();
-                    Task input = Task.Run(() =>
+                    Task.Run(() =>
                     {
                         if (this.Input != null) Utils.WriteTo(this.Input, process.StandardInput.BaseStream);
                         process.StandardInput.Close();

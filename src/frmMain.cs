@@ -85,11 +85,14 @@ namespace GnuPGNotepad
                 Utils.ShowMessage(ex.Message, MessageBoxIcon.Error);
             }
         }
+        #endregion Internal Methods
+
+        #region Private Methods
         /// <summary>
         /// Runs gpg on the whole text. On success the result replaces the text, except for
         /// Verify, whose verdict is shown.
         /// </summary>
-        internal void RunAction(PGPAction action)
+        void RunAction(PGPAction action)
         {
             string arguments = null;
             string passphrase = null;
@@ -159,9 +162,6 @@ namespace GnuPGNotepad
                 }
             }
         }
-        #endregion Internal Methods
-
-        #region Private Methods
         /// <summary>
         /// Shows gpg's messages in the output panel, and shows them as an error when gpg fails.
         /// </summary>

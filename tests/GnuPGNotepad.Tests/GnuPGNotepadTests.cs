@@ -153,14 +153,19 @@ namespace GnuPGNotepad.Tests
         [Fact]
         public void HomeDirectorySettingChoosesTheKeyring()
         {
-            Properties.Settings.Default.HomeDirectory = keyring.MakeHome("empty");
+            string home = keyring.MakeHome("empty");
+            Properties.Settings.Default.HomeDirectory = home;
             try
             {
                 Assert.Empty(GPGKeys.GetPublicKeys());
+                // A primary key with no subkey is listed too
+                Keyring.Gpg("--homedir " + home + " --quick-gen-key \"Carol <carol@example.org>\" default sign");
+                Assert.Equal("carol@example.org", GPGKeys.GetPublicKeys().Single().EmailAddresses.Single());
             }
             finally
             {
                 Properties.Settings.Default.HomeDirectory = "";
+                Process.Start("gpgconf", "--homedir " + home + " --kill gpg-agent").WaitForExit();
             }
             Assert.Equal(2, GPGKeys.GetPublicKeys().Count);
         }

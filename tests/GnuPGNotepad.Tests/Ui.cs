@@ -37,7 +37,7 @@ namespace GnuPGNotepad.Tests
             Process.Start("chmod", "700 " + path).WaitForExit();
             return path;
         }
-        static void Gpg(string arguments)
+        public static void Gpg(string arguments)
         {
             Process gpg = Process.Start(new ProcessStartInfo("gpg", "--batch --passphrase " + Passphrase + " " + arguments) { UseShellExecute = false });
             gpg.WaitForExit();
